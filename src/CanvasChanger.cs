@@ -2,9 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Chooses the canvas reference resolution and camera size from the screen's height-to-width ratio
-/// once, at start. resolutions must hold at least two entries: index 0 for ratios under 2.0, index
-/// 1 for taller screens.
+/// Chooses the canvas reference resolution, camera size and width-or-height match from the screen's
+/// height-to-width ratio once, at start, and keeps the match in the static scalerValue that other
+/// scripts read. resolutions must hold at least two entries: index 0 for ratios under 2.0, index 1
+/// for taller screens.
 /// </summary>
 public class CanvasChanger : MonoBehaviour
 {
@@ -14,6 +15,7 @@ public class CanvasChanger : MonoBehaviour
     void Start()
     {
         SetResolution();
+        SetMatch();
         Debug.Log("SafeArea: " + Screen.safeArea.ToString());
     }
 
