@@ -87,6 +87,8 @@ public class DataTests
         game.Keys.Add(new KeyValuePair { Key = "Level", Value = "3" });
         game.Statistics[0].Values[1] = 2;
         GameData copy = GameData.Duplicate(game);
+        Assert.Equal("Game_Find", copy.Id);
+        Assert.Same(copy.Modes[1], copy.GetModeWithId("Mode_Hard"));
         Assert.NotSame(game.Keys[0], copy.Keys[0]);
         Assert.Equal("3", copy["Level"]);
         Assert.NotSame(game.Modes[1], copy.Modes[1]);

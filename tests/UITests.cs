@@ -84,7 +84,7 @@ public class UITests : SceneTest
         NotifyPanel panel = NotifyPanel.Show("First", NotifyPosition.Top, 1f, () => calls.Add("First"));
         NotifyPanel.Color = null;
         NotifyPanel.TextColor = null;
-        Assert.Null(NotifyPanel.Show("Second", NotifyPosition.Bottom, 1f, () => calls.Add("Second")));
+        Assert.Null(NotifyPanel.Show("Second", NotifyPosition.Bottom, 2f, () => calls.Add("Second")));
         Assert.Equal(back, panel.backImage.color);
         Assert.Equal(text, panel.textNotify.color);
         Assert.Equal("First", panel.textNotify.text);
@@ -93,6 +93,8 @@ public class UITests : SceneTest
         Assert.Equal(new[] { "First" }, calls);
         Assert.Equal("Second", panel.textNotify.text);
         Assert.Equal(0f, ((RectTransform)panel.transform).anchorMax.y);
+        Engine.Frame(1f);
+        Assert.Equal(new[] { "First" }, calls);
         Engine.Frame(1f);
         Assert.Equal(new[] { "First", "Second" }, calls);
         Assert.Equal(0, Shown<NotifyPanel>());

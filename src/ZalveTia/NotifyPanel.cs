@@ -78,9 +78,9 @@ namespace ZalveTia
 
         protected override void SetMessage()
         {
-            // Messages are taken first in, first out. A queued message's time is stored but not
-            // applied here, so NotifyTime keeps its earlier value.
+            // Messages are taken first in, first out.
             Message = Messages[0].message;
+            NotifyTime = Messages[0].time;
             NotifyPos = Messages[0].position;
             Callback = Messages[0].callback;
             Messages.RemoveAt(0);

@@ -331,6 +331,7 @@ namespace CyveTix.Game.Data {
             // own Duplicate. System stays unset, and Init must run on the copy to set owner and
             // parent links.
             GameData ins = new GameData();
+            ins.Id = data.Id;
             ins.Name = data.Name;
             ins.Description = data.Description;
             ins.Enabled = data.Enabled;

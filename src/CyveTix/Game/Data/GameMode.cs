@@ -170,6 +170,7 @@ namespace CyveTix.Game.Data {
             // Game stays unset and Owner links are not made. Run the parent's Init after adding
             // the copy.
             GameMode ins = new GameMode();
+            ins.Id = mode.Id;
             ins.Name = mode.Name;
             ins.Description = mode.Description;
             ins.Enabled = mode.Enabled;
