@@ -21,7 +21,7 @@ public class CanvasChanger : MonoBehaviour
 
     void SetResolution()
     {
-        float ratio = (float)Screen.height / (float)Screen.width;
+        float ratio = (float)Screen.height / Screen.width;
         Debug.Log("Scale " + ratio.ToString()); 
         if (ratio < 2.0f)
         {
@@ -41,7 +41,7 @@ public class CanvasChanger : MonoBehaviour
     }
     void SetMatch() 
     {
-        float ratio = (float)Screen.height / (float)Screen.width;
+        float ratio = (float)Screen.height / Screen.width;
         Debug.Log("Scale " + ratio.ToString());
         if (ratio > 1.78f)
         {
