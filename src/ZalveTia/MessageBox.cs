@@ -104,8 +104,7 @@ namespace ZalveTia
                         {
                             // Colours cycle when there are fewer colours than buttons; e.g. two
                             // colours give buttons 0, 1, 2 the colours 0, 1, 0.
-                            spriteNum = j % ButtonColors.Length;
-                            image.color = ButtonColors[spriteNum];
+                            image.color = ButtonColors[j % ButtonColors.Length];
                         }
                     }
                     btn.onClick.AddListener(actions[j]);
